@@ -175,6 +175,20 @@ namespace Infragistics.WebUI.UltraWebToolbar
 		private ToolBarRendererBase renderer = null;
 		private IToolbarContainer loadViewStateListener = null;
 		internal bool TrialShown = false;
+
+		/// <summary>
+		/// Creates the toolbar: its properties and items, its licence (none when the provider refuses, and it runs as a trial)
+		/// and its PreRender step, which registers the scripts and the postback.
+		/// </summary>
+		public UltraWebToolbar()
+		{
+			this.rp = new RenderProps();
+			this.rp.setReferences(this);
+			License granted;
+			LicenseManager.IsValid(typeof(UltraWebToolbar), this, out granted);
+			this.license = granted as UltraLicense;
+			this.PreRender += new EventHandler(this.PreRenderToolbar2);
+		}
 		
 		/// <summary>
 		/// Indicates whether the toolbar has not yet been OnInit-ed.
