@@ -3,7 +3,7 @@
 set -e
 cd "$(dirname "$0")/.."
 PORT=${PORT:-8080}
-command -v fastcgi-mono-server4 nginx >/dev/null || { apt-get update; apt-get install -y mono-complete mono-fastcgi-server4 nginx-light; }
+command -v fastcgi-mono-server4 nginx >/dev/null || { apt-get update; DEBIAN_FRONTEND=noninteractive apt-get install -y mono-complete mono-fastcgi-server4 nginx-light; }
 dotnet build src
 site=$(mktemp -d); chmod 755 "$site"
 mkdir -p "$site/bin" "$site/ig_common/20043/scripts"

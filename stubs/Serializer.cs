@@ -122,10 +122,11 @@ namespace Infragistics.WebUI.Util.Serialization
 					if (!mask.Contains(" " + pd.Name + " "))
 						continue;
 					System.Web.UI.WebControls.Style style = pd.GetValue(obj) as System.Web.UI.WebControls.Style;
+					DefaultValueAttribute value = (DefaultValueAttribute)pd.Attributes[typeof(DefaultValueAttribute)];
 					if (style != null)
 						style.Reset();
-					else if (pd.CanResetValue(obj))
-						pd.ResetValue(obj);
+					else if (value != null)
+						pd.SetValue(obj, value.Value is string ? pd.Converter.ConvertFromInvariantString((string)value.Value) : value.Value);
 				}
 			}
 			foreach (XmlElement element in root.ChildNodes)
