@@ -26,6 +26,10 @@
 <head>
 	<title>Toolbar example</title>
 	<script type="text/javascript">
+		function Toolbar1_Init(toolbar) {
+			document.getElementById('clientLog').innerHTML = 'Ready: ' + toolbar.id;
+		}
+
 		function Toolbar1_Click(toolbar, button, e) {
 			document.getElementById('clientLog').innerHTML = 'Click: ' + button.innerHTML;
 		}
@@ -39,7 +43,7 @@
 			<DefaultStyle BorderStyle="Outset" BorderWidth="1px" BackColor="#E0E0E0" />
 			<HoverStyle BackColor="#C8D8F8" />
 			<SelectedStyle BorderStyle="Inset" BackColor="#A8B8D8" />
-			<ClientSideEvents Click="Toolbar1_Click" />
+			<ClientSideEvents InitializeToolbar="Toolbar1_Init" Click="Toolbar1_Click" />
 			<Items>
 				<igtbar:TBarButton Text="New" />
 				<igtbar:TBarButton Text="Save" />
