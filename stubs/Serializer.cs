@@ -89,29 +89,26 @@ namespace Infragistics.WebUI.Util.Serialization
 		/// <summary>Loads a preset from a file.</summary>
 		public static void LoadPreset(ISupportPresetSerialization obj, string filePath, bool reset)
 		{
-			XmlDocument doc = new XmlDocument();
-			doc.Load(filePath);
-			Load(obj, doc, reset);
+			Load(obj, XmlReader.Create(filePath), reset);
 		}
 
 		/// <summary>Loads a preset from a stream.</summary>
 		public static void LoadPreset(ISupportPresetSerialization obj, Stream stream, bool reset)
 		{
-			XmlDocument doc = new XmlDocument();
-			doc.Load(stream);
-			Load(obj, doc, reset);
+			Load(obj, XmlReader.Create(stream), reset);
 		}
 
 		/// <summary>Loads a preset from a TextReader.</summary>
 		public static void LoadPreset(ISupportPresetSerialization obj, TextReader reader, bool reset)
 		{
-			XmlDocument doc = new XmlDocument();
-			doc.Load(reader);
-			Load(obj, doc, reset);
+			Load(obj, XmlReader.Create(reader), reset);
 		}
 
-		private static void Load(ISupportPresetSerialization obj, XmlDocument doc, bool reset)
+		private static void Load(ISupportPresetSerialization obj, XmlReader reader, bool reset)
 		{
+			XmlDocument doc = new XmlDocument();
+			using (reader)
+				doc.Load(reader);
 			XmlElement root = doc.DocumentElement;
 			string mask = Mask(obj, (PresetType)Enum.Parse(typeof(PresetType), root.GetAttribute("Type")));
 			PropertyDescriptorCollection properties = TypeDescriptor.GetProperties(obj);

@@ -21,6 +21,7 @@ public class DesignTests
 		UltraWebToolbar to = new UltraWebToolbar { ItemSpacing = 7 };
 		to.HoverStyle.BackColor = Color.Blue;
 		to.LoadPreset(path, true);
+		File.Delete(path);
 		Assert.Equal(5, to.ItemPadding);
 		Assert.Equal(TextAlign.Right, to.TextAlign);
 		Assert.Equal(Color.Red, to.DefaultStyle.BackColor);

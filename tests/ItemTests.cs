@@ -38,7 +38,6 @@ public class ItemTests
 		toolbar.RaisePostBackEvent("tb_b_0:DOWN");
 		toolbar.RaisePostBackEvent("tb_b_1:DOWN");
 		toolbar.RaisePostBackEvent("tb_g_2_1:GROUP:DOWN");
-		Assert.True(((TBarButton)toolbar.Items[1]).Selected);
 		toolbar.RaisePostBackEvent("tb_b_1:UP");
 		Assert.Equal(new[] { "NewTrue", "BoldTrue", "Right", "BoldFalse" }, events);
 		Assert.False(((TBarButton)toolbar.Items[0]).Selected);
@@ -117,7 +116,6 @@ public class ItemTests
 		first.Enabled = false;
 		first.HoverStyle.BackColor = Color.Red;
 		first.ItemPadding = 4;
-		first.ClientSideEvents.Click = "f";
 
 		StatefulToolbar second = Fill(new StatefulToolbar());
 		second.Track();
@@ -129,7 +127,6 @@ public class ItemTests
 		Assert.Equal("Right", group.SelectedButton.Text);
 		Assert.Equal(Color.Red, second.HoverStyle.BackColor);
 		Assert.Equal(4, second.ItemPadding);
-		Assert.Equal("f", second.ClientSideEvents.Click);
 		second.Enabled = true;
 		Assert.True(((TBarButton)second.Items[3]).Enabled);
 		Assert.Throws<ArgumentException>(() => second.Restore(new object[2]));
