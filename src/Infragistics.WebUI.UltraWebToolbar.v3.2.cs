@@ -1199,7 +1199,8 @@ namespace Infragistics.WebUI.UltraWebToolbar
 					{
 						System.ComponentModel.PropertyDescriptor pd = System.ComponentModel.TypeDescriptor.GetProperties(obj).Find(attribute.Name, false);
 
-						if (pd != null)
+						// The client state carries only the toolbar's Position and the buttons' Selected.
+						if (pd != null && (pd.Name == "Position" || pd.Name == "Selected"))
 						{
 							string encodedString = attribute.Value;
 
