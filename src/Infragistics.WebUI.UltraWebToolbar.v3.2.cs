@@ -66,7 +66,7 @@ namespace Infragistics.WebUI.UltraWebToolbar
 					if (null != reader)
 					{
 						document = new XmlDocument();
-						document.Load((XmlReader)reader);
+						document.Load(reader);
 					}
 
 					this.filterDoc = document;
@@ -78,7 +78,7 @@ namespace Infragistics.WebUI.UltraWebToolbar
 				{
 					if (null != reader)
 					{
-						((XmlReader)reader).Close();
+						reader.Close();
 					}
 					reader = null;
 
@@ -130,7 +130,7 @@ namespace Infragistics.WebUI.UltraWebToolbar
 		/// </summary>
 		public void LoadPreset(Stream xtw, bool reset)
 		{
-			Serializer.LoadPreset(this as ISupportPresetSerialization, xtw, reset);
+			Serializer.LoadPreset(this, xtw, reset);
 		}
 
 		/// <summary>
@@ -138,7 +138,7 @@ namespace Infragistics.WebUI.UltraWebToolbar
 		/// </summary>
 		public void LoadPreset(System.IO.TextReader xtw, bool reset)
 		{
-			Serializer.LoadPreset(this as ISupportPresetSerialization, xtw, reset);
+			Serializer.LoadPreset(this, xtw, reset);
 		}
 		
 		internal const string JavaScriptFileNameDefault = "/ig_common/20043/scripts/ig_webtoolbar2_2.js";
@@ -993,16 +993,14 @@ namespace Infragistics.WebUI.UltraWebToolbar
 		private TBarButton getButtonFromID(string id)
 		{
 			string[] components = id.Split(new char[]{'_'});
-			TBarButton b  =(TBarButton)this.Items[short.Parse(components[2])];
-			return b;
+			return (TBarButton)this.Items[short.Parse(components[2])];
 		}
 
 		private TBarButton getGroupButtonFromID(string id)
 		{
 			string[] components = id.Split(new char[]{'_'});
 			TBButtonGroup g = (TBButtonGroup)this.Items[short.Parse(components[2])];
-			TBarButton b = g.Buttons[short.Parse(components[3])];
-			return b;
+			return g.Buttons[short.Parse(components[3])];
 		}
 
 		/// <summary>
@@ -1384,8 +1382,7 @@ namespace Infragistics.WebUI.UltraWebToolbar
 
 			if (null != state && null != state[2])
 			{
-				Style controlStyle = this.ControlStyle;
-				((IStateManager)controlStyle).LoadViewState(state[2]);
+				((IStateManager)this.ControlStyle).LoadViewState(state[2]);
 			}
 			
 			for (int i = 0, count = prevItems.Count; i < count; i++)
@@ -1527,7 +1524,7 @@ namespace Infragistics.WebUI.UltraWebToolbar
 			if( null == this.dthp )
 				this.dthp = new DesignTimeHtmlProvider( this );
 
-			return ((IProvideDesignTimeHtml)this.dthp).GetDesignTimeHtml();
+			return this.dthp.GetDesignTimeHtml();
 		}
 
 		#endregion
