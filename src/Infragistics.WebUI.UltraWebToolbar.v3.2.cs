@@ -870,18 +870,18 @@ namespace Infragistics.WebUI.UltraWebToolbar
 			if(renderer == null)
 				renderer = getRenderer();
 
-			ArrayList orphanages = new ArrayList();
-			foreach (object ih in this.Items)
+			ArrayList orphans = new ArrayList();
+			foreach (object item in this.Items)
 			{
-				if (ih is TBCustom)
+				if (item is TBCustom)
 				{
-					TBCustom tc = (TBCustom)ih;
+					TBCustom tc = (TBCustom)item;
 					if (tc.Children.Count == 0)
-						orphanages.Add(tc);
+						orphans.Add(tc);
 				}
 			}
 
-			foreach (TBCustom tc in orphanages)
+			foreach (TBCustom tc in orphans)
 				this.Items.Remove(tc);
 
 			this.Page.RegisterRequiresRaiseEvent(this);
@@ -1083,27 +1083,27 @@ namespace Infragistics.WebUI.UltraWebToolbar
 
 			if(this.postChangeState == PostChange.On)
 			{
-				foreach (object i in this.Items)
+				foreach (object item in this.Items)
 				{
-					if (i is TBObject)
+					if (item is TBObject)
 					{
-						if ( ((TBObject)i).postChangeState == PostChange.Off)
+						if ( ((TBObject)item).postChangeState == PostChange.Off)
 							continue;
    						
-						if(i is TBButtonGroup)
+						if(item is TBButtonGroup)
 						{
-							if ( ((TBObject)i).postChangeState == PostChange.On)
+							if ( ((TBObject)item).postChangeState == PostChange.On)
 							{
-								foreach (TBarButton b in ((TBButtonGroup)i).Buttons)
+								foreach (TBarButton b in ((TBButtonGroup)item).Buttons)
 									if (b.postChangeState != PostChange.Off)
 									{
-										this.OnGroupButtonClicked((TBButtonGroup)i, b);
+										this.OnGroupButtonClicked((TBButtonGroup)item, b);
 										break;
 									}
 							}
 						}
-						else if(i is TBarButton)
-							this.OnButtonClicked((TBarButton)i, ((TBarButton)i).Selected);
+						else if(item is TBarButton)
+							this.OnButtonClicked((TBarButton)item, ((TBarButton)item).Selected);
 					}
 				}
 			}
@@ -1513,7 +1513,7 @@ namespace Infragistics.WebUI.UltraWebToolbar
 
 		#region IProvideDesignTimeHtml Members
 
-		private DesignTimeHtmlProvider dthp = null;
+		private DesignTimeHtmlProvider designTimeHtmlProvider = null;
 
 		/// <summary>
 		/// Get our design time html provider, lazy create if needed.
@@ -1521,10 +1521,10 @@ namespace Infragistics.WebUI.UltraWebToolbar
 		/// <returns>String with our design time html.</returns>
 		string IProvideDesignTimeHtml.GetDesignTimeHtml()
 		{
-			if( null == this.dthp )
-				this.dthp = new DesignTimeHtmlProvider( this );
+			if( null == this.designTimeHtmlProvider )
+				this.designTimeHtmlProvider = new DesignTimeHtmlProvider( this );
 
-			return this.dthp.GetDesignTimeHtml();
+			return this.designTimeHtmlProvider.GetDesignTimeHtml();
 		}
 
 		#endregion
